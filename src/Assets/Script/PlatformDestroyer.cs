@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PlatformDestroyer : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    private void OnTriggerEnter2D(Collider2D colli)
+    {
+        Destroy(colli.gameObject);
+    }
+}
