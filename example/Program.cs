@@ -1,5 +1,4 @@
 // The host's part, which Unity plays in the real game.
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -20,9 +19,9 @@ public static class Program
             {
                 Input.held = words[0] == "press";
             }
-            else if (words[0] == "touch")
+            else if (words[0] == "touch" && GameObject.Find(words[1]) is { } a && GameObject.Find(words[2]) is { } b)
             {
-                Engine.Touch(GameObject.Find(words[1]).GetComponent<Collider2D>(), GameObject.Find(words[2]).GetComponents<Collider2D>()[^1]);
+                Engine.Touch(a.GetComponent<Collider2D>(), b.GetComponents<Collider2D>()[^1]);
             }
             else if (words[0] is "PlayGame" or "Continuegame" or "PauseGame" or "ResumeGame" or "Restart" or "MainMenu" or "QuitGame")
             {
@@ -30,7 +29,7 @@ public static class Program
             }
             else if (words[0] != "wait")
             {
-                Console.WriteLine("Unknown command: " + words[0]);
+                Console.WriteLine("Unknown command: " + line);
                 continue;
             }
             while (frames-- > 0)

@@ -5,15 +5,17 @@ public record struct Scene(int buildIndex);
 
 public static class SceneManager
 {
-    public static System.Action[] layouts;
+    public static Action[] layouts;
     static int active;
 
     public static Scene GetActiveScene() => new Scene(active);
 
     public static void LoadScene(int sceneBuildIndex)
     {
-        Engine.scene.Clear();
-        Engine.contacts.Clear();
-        layouts[active = sceneBuildIndex]();
+        if (sceneBuildIndex >= 0 && sceneBuildIndex < layouts.Length)
+        {
+            Engine.scene.Clear();
+            layouts[active = sceneBuildIndex]();
+        }
     }
 }

@@ -1,7 +1,4 @@
 // Stand-in for the Unity engine; the host drives it through Engine.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine;
@@ -38,6 +35,7 @@ public static class Engine
 
     public static void Touch(Collider2D a, Collider2D b)
     {
+        Call(Object.FindObjectsOfType<MonoBehaviour>().Where(started.Add), "Start");
         var trigger = a.isTrigger || b.isTrigger;
         foreach (var (self, other) in new[] { (a, b), (b, a) })
         {
@@ -63,8 +61,7 @@ public class Object
 
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        var copy = new GameObject(original.name) { tag = original.tag, layer = original.layer };
-        copy.transform = new Transform { position = position, rotation = rotation };
+        var copy = new GameObject(original.name) { layer = original.layer, transform = { position = position } };
         original.components.ForEach(c => copy.Add((Component)c.MemberwiseClone()));
         return copy;
     }
