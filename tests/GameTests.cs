@@ -17,9 +17,9 @@ public class GameTests
     [Fact]
     public void MenuPauseJumpAndCamera()
     {
-        Run("PlayGame,Continuegame,PauseGame,ResumeGame,press,wait 30,release,wait 150,touch Player Ground,press,release,wait 10,press,release",
-            @"scene 1 time 0:.*\d Instructions;time 1:.*\d Player;time 0:.*\d Pause;time 1:.*\d Player;Player played;"
-            + "Player.0,0.2.*Camera.0,0.2.;Player.0,5.67;;Camera.0,-18.05;;Player played;;;;Player.0,-15.81");
+        Run("PlayGame,Continuegame,PauseGame,press,ResumeGame,wait 30,release,wait 150,touch Player Ground,press,release,wait 10,press,release",
+            @"scene 1 time 0:.*\d Instructions;time 1:.*\d Player;time 0:.*\d Pause;time 0:.*\d Pause;"
+            + @"time 1:.*\d Player.0,0.2.*Camera.0,0.2.;Player.0,5.67;;Camera.0,-18.05;;Player played;;;;Player.0,-15.76");
     }
 
     [Fact]

@@ -18,22 +18,26 @@ public class PlayerControl : MonoBehaviour
         jumptimecounter = jumptime;
     }
 
-    void FixedUpdate()
+    void Update()
     {
-        ground = Physics2D.IsTouchingLayers(MyCollider, whatIsGround);
-        if (Input.GetKeyDown(KeyCode.Mouse0) && ground == true)
+        if (Input.GetKeyDown(KeyCode.Mouse0) && ground == true && Time.timeScale > 0)
         {
             Sound.Play();
             rb2d.velocity = new Vector2(0,  jumpforce);
         }
+        if (Input.GetKeyUp(KeyCode.Mouse0))
+        {
+            jumptimecounter = 0;
+        }
+    }
+
+    void FixedUpdate()
+    {
+        ground = Physics2D.IsTouchingLayers(MyCollider, whatIsGround);
         if(Input.GetKey(KeyCode.Mouse0) && jumptimecounter > 0)
         {
             rb2d.velocity = new Vector2(0, jumpforce);
             jumptimecounter -= Time.deltaTime;
-        }
-        if (Input.GetKeyUp(KeyCode.Mouse0))
-        {
-            jumptimecounter = 0;
         }
         if(ground == true)
         {
